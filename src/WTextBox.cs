@@ -1,0 +1,33 @@
+/*
+ * Text box that, when a paste message arrives and a handler is attached, raises OnPasteEvent
+ * instead of running the default paste.
+ */
+using System.Windows.Forms;
+      
+namespace ObjectTypeWizard
+{
+	/// <summary>
+	/// Summary description for WTextBox.
+	/// </summary>
+	public class WTextBox : TextBox
+	{
+		public delegate void PasteEvent();
+		public event PasteEvent OnPasteEvent = null;
+
+
+		public WTextBox() : base()
+		{
+
+		}
+
+		protected override void  WndProc(ref Message m)
+		{
+			// With no handler attached, the paste reaches the base class and runs normally.
+			if (((Win32Const.WinMessage) m.Msg) == Win32Const.WinMessage.WM_PASTE && OnPasteEvent != null)
+				OnPasteEvent();
+			else 	
+				base.WndProc (ref m);
+
+		}
+	}
+}

@@ -7,24 +7,25 @@ namespace ObjectTypeWizard
 	/// </summary>
 	public class ChannelParameterMappingStructure
 	{
-		private int channelNumber=-1;
+		private ushort channelNumber=0;
 		// if there is an identification parameter defined, all function blocks not containing this identification parameter will be ommitted for the given channel
 		private string identificationParameters="";
 
 		/// <summary>
-		/// default constructor of the structure which sets ChannelNumber to -1 and  
+		/// default constructor of the structure which sets ChannelNumber to 0 and  
 		/// IdentificationParameters to "".
 		/// </summary>
 		public ChannelParameterMappingStructure()
 		{
-			channelNumber = -1;
+			channelNumber = 0;
 			identificationParameters = "";
 		}
 
 		/// <summary>
-		/// the ChannelNumber property of the structure
+		/// the ChannelNumber property of the structure; a ushort, like the keys that
+		/// ChannelXMLParser.ReadChannelMappings puts into the channel mapping Hashtable
 		/// </summary>
-		public int ChannelNumber
+		public ushort ChannelNumber
 		{
 			get 
 			{

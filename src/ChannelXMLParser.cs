@@ -5,7 +5,6 @@ using System.Xml;
 using System.Xml.XPath;
 
 using DRAVEVIO.PCM.PCMInterfaces;
-using DRAVEVIO.PCM.LoggingUtilities;
 
 namespace ObjectTypeWizard
 {

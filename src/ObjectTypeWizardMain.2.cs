@@ -3,24 +3,11 @@ using System.ComponentModel;
 using System.Collections.Generic;
 using System.Resources;
 
-using Crownwood.DotNetMagic.Common;
 using Crownwood.DotNetMagic.Controls;
 using Crownwood.DotNetMagic.Forms;
 using System.Windows.Forms;
 
-using DRAVEVIO.PCM.ProjectDataServer.PCMDataCommon;
 using DRAVEVIO.PCM.Data;
-using DRAVEVIO.PCM.Data.DataAccess;
-using DRAVEVIO.PCM.Data.DataAccess.CommonInterfaces;
-using DRAVEVIO.PCM.Data.ObjectHandling.CommonInterfaces;
-using DRAVEVIO.PCM.Data.ProjectData.CommonInterfaces;
-using DRAVEVIO.PCM.Data.ListOfValue.CommonInterfaces;
-using DRAVEVIO.PCM.ProjectDataServer.ProjectDataServer;
-using DRAVEVIO.PCM.ProjectDataServer.ProjectDataServerCommon;
-using DRAVEVIO.PCM.ConfigurationWizard;
-using DRAVEVIO.PCM.ListOfValue.DataAccess;
-using DRAVEVIO.PCM.LoggingUtilities;
-using DRAVEVIO.FI.RED500Shared;
 
 namespace ObjectTypeWizard
 {

@@ -9,15 +9,10 @@ using System.Text;
 using DRAVEVIO.PCM;
 using DRAVEVIO.PCM.Utility.Logging;
 using DRAVEVIO.PCM.Utility.Exceptions;
-using DRAVEVIO.PCM.Utility.Diagnostics;
 using DRAVEVIO.PCM.PCMInterfaces;
-using DRAVEVIO.PCM.PCMObjectManager;
-using DRAVEVIO.PCM.DsoInterfaces;
 using DRAVEVIO.PCM.PCMConfigurationWizard;
-using DRAVEVIO.PCM.CommunicationConfigWizard;
 using Crownwood.DotNetMagic.Controls;
 using Crownwood.DotNetMagic.Forms;
-using CommunicationServer;
 
 namespace ObjectTypeWizard
 {
@@ -375,6 +370,29 @@ namespace ObjectTypeWizard
 				throw new PCMToolException(e);
 			}
 			helpProvider1.HelpNamespace = helpfilepath;
+		}
+
+		/// <summary>
+		/// Reads the option lists of the current IED type, their descriptions, the release IDs of the
+		/// SW revisions and the identification parameters, and puts the lists into the order number controls.
+		/// </summary>
+		private void ProcessXML()
+		{
+			wizardXML.ReadValues(sIED, "SWRevision", out asSWRevisions);
+			wizardXML.ReadDescriptions(sIED, "SWRevision", out asSWRevisionDescriptions);
+			wizardXML.ReadField(sIED, "SWRevision", "ReleaseID", out asReleaseIDs);
+			wizardXML.ReadValues(sIED, "FunctionalLevelFun", out asFunctionalLevelFuns);
+			wizardXML.ReadDescriptions(sIED, "FunctionalLevelFun", out asFunctionalLevelFunDescriptions);
+			wizardXML.ReadValues(sIED, "HWNumber", out asHWNumbers);
+			wizardXML.ReadDescriptions(sIED, "HWNumber", out asHWNumberDescriptions);
+			wizardXML.ReadValues(sIED, "AuxiliarVoltageRange", out asAuxiliarVoltageRanges);
+			wizardXML.ReadDescriptions(sIED, "AuxiliarVoltageRange", out asAuxiliarVoltageRangeDescriptions);
+			wizardXML.ReadValues(sIED, "SensorSupport", out asSensorSupports);
+			wizardXML.ReadDescriptions(sIED, "SensorSupport", out asSensorSupportDescriptions);
+			wizardXML.ReadValues(sIED, "DisplaySupport", out asDisplaySupports);
+			wizardXML.ReadDescriptions(sIED, "DisplaySupport", out asDisplaySupportDescriptions);
+			wizardXML.ReadParameter(sIED, out asIEDIdentificationParameters);
+			PopulateOrderNumberControls();
 		}
 
 		private void PopulateOrderNumberControls()

@@ -106,8 +106,8 @@ namespace Crownwood.DotNetMagic.Controls
 			Controls.Add(pagePanel);
 			Controls.Add(headerPanel);
 			Controls.Add(trailerPanel);
-			backButton.Click += delegate { Move(BackClick, -1); };
-			nextButton.Click += delegate { Move(NextClick, 1); };
+			backButton.Click += delegate { MovePage(BackClick, -1); };
+			nextButton.Click += delegate { MovePage(NextClick, 1); };
 			finishButton.Click += delegate { if (FinishClick != null) FinishClick(this, EventArgs.Empty); };
 		}
 
@@ -187,7 +187,7 @@ namespace Crownwood.DotNetMagic.Controls
 				LayoutPages();
 		}
 
-		private void Move(CancelEventHandler handler, int step)
+		private void MovePage(CancelEventHandler handler, int step)
 		{
 			CancelEventArgs e = new CancelEventArgs();
 			if (handler != null)

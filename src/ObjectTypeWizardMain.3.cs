@@ -320,13 +320,13 @@ namespace ObjectTypeWizard
 			sIED = "";
 			wizardXML = new WizardXML();
 
-			string target = @"\";
+			string target = Path.DirectorySeparatorChar.ToString();
 			char[] anArray = target.ToCharArray();
 			string[] st = null;
 
 			st = this.ConnectivityPackagePath.Split(anArray);
 			if (st.Length > 0)
-				ConPackRootPath = string.Join(@"\", st, 0, st.Length - 2);
+				ConPackRootPath = string.Join(target, st, 0, st.Length - 2);
 
 
 			string tmpString = "";

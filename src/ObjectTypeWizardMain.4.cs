@@ -727,10 +727,10 @@ namespace ObjectTypeWizard
 				this.MMIFileDownloadResultLabel_2_ok.Text = "- " + resourceManager.GetString("ok");
 				this.MMIFileDownloadResultLabel_2.Update();
 				this.MMIFileDownloadResultLabel_2_ok.Update();
-				fileJobStatus = status;
-				fileJobDesc = description;
-				mre.Set();
 			}
+			fileJobStatus = status;
+			fileJobDesc = description;
+			mre.Set();
 		}
 		//Packetizer
 	}

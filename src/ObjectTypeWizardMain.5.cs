@@ -395,22 +395,22 @@ namespace ObjectTypeWizard
 
 		private void SetDRAVEVIOLogo()
 		{
-			string pattern = "\\";
+			string pattern = System.IO.Path.DirectorySeparatorChar.ToString();
 			char[] split = pattern.ToCharArray();
 			string[] splitpath = null;
 
-			// Splitting on backslash and rejoining all but the last two segments walks two levels
-			// up: C:\A\B\C gives C:\A, and the fixed logo path below is appended to that.
+			// Splitting on the directory separator and rejoining all but the last two segments walks
+			// two levels up: C:\A\B\C gives C:\A, and the fixed logo path below is appended to that.
 			splitpath = ConnectivityPackagePath.Split(split);
 			string path = "" ;
 			if(splitpath.Length > 0)
-				path = String.Join("\\", splitpath, 0, splitpath.Length - 2);
+				path = String.Join(pattern, splitpath, 0, splitpath.Length - 2);
 			
 
 			try
 			{
 				System.Drawing.Image wizardImage = Image.FromFile(
-					path+"\\FI IED Common\\Configuration Wizard\\dravevio_logo.gif");
+					System.IO.Path.Combine(path, "FI IED Common", "Configuration Wizard", "dravevio_logo.gif"));
 				// The logo is scaled to 64 by 32, not square. A missing logo is reported in a
 				// message box, and the picture is left as it was.
 				this.parentWizard.Picture = wizardImage.GetThumbnailImage(64, 32, null, IntPtr.Zero);

@@ -1,6 +1,6 @@
 /*
- * Text box that, when a paste message arrives and a handler is attached, raises OnPasteEvent
- * instead of running the default paste.
+ * Text box that, when a paste message or a paste key (Ctrl+V, Shift+Insert) arrives and a handler
+ * is attached, raises OnPasteEvent instead of running the default paste.
  */
 using System.Windows.Forms;
       
@@ -28,6 +28,17 @@ namespace ObjectTypeWizard
 			else 	
 				base.WndProc (ref m);
 
+		}
+
+		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+		{
+			// Mono pastes these keys without a WM_PASTE message, so they raise the event here.
+			if ((keyData == (Keys.Control | Keys.V) || keyData == (Keys.Shift | Keys.Insert)) && OnPasteEvent != null)
+			{
+				OnPasteEvent();
+				return true;
+			}
+			return base.ProcessCmdKey(ref msg, keyData);
 		}
 	}
 }

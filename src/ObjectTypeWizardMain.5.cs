@@ -1019,6 +1019,7 @@ namespace ObjectTypeWizard
 		/// </summary>
 		private void Cleanup ()
 		{
+			pendingReplies = "";
 			// close network stream
 			if ( cSocket != null )
 			{
@@ -1042,12 +1043,15 @@ namespace ObjectTypeWizard
 		private string ReadFTPLine()
 		{
 			// Reads from the control socket into buffer until a read returns fewer bytes than the
-			// buffer holds, then keeps the last complete line. Example: 230-Welcome\r\n230 OK\r\n
+			// buffer holds, unless replies are left over from the last read, then keeps the last line
+			// of the first complete reply. Example: 230-Welcome\r\n230 OK\r\n
 			// splits into 230-Welcome\r, 230 OK\r and an empty tail, so the second-to-last
 			// element, 230 OK\r, is taken. A hyphen instead of a space after the code marks an
 			// unfinished multiline reply, and the method reads again. The returned line keeps its
 			// trailing carriage return.
-			string lastMessage = "";
+			string lastMessage = pendingReplies;
+			pendingReplies = "";
+			if(lastMessage.Length == 0)
 			while(true)
 			{
 				// read 1024 bytes off the control connection
@@ -1063,6 +1067,16 @@ namespace ObjectTypeWizard
 			// handle newlines since this reply can be multiline
 			char[] seperator = {'\n'};
 			string[] responses = lastMessage.Split(seperator);
+
+			// One read can hold more than one reply, such as the 150 that starts a RETR and the
+			// 226 that ends it: the replies after the first are kept for the next call.
+			int first = Array.FindIndex(responses, r => r.Length > 3 && r[3] == ' ');
+			if(first >= 0 && first < responses.Length - 2)
+			{
+				pendingReplies = String.Join("\n", responses, first + 1, responses.Length - first - 1);
+				Array.Resize(ref responses, first + 2);
+				responses[first + 1] = "";
+			}
 
 			// there should always be a response so it should be safe just checking the array length
 			if(lastMessage.Length > 2)

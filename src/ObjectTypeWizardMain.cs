@@ -197,6 +197,7 @@ namespace ObjectTypeWizard
 		private int retValue;
 		private bool debug = false;
 		private string reply = "";
+		private string pendingReplies = "";
 		byte[] buffer = new byte[BLOCK_SIZE];
 		Encoding ASCII = Encoding.ASCII;
 		#endregion

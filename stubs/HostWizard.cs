@@ -90,7 +90,7 @@ namespace DRAVEVIO.PCM.PCMConfigurationWizard
 	/// </summary>
 	public class CommunicationConfigWizard : IPCMConfigurationWizard
 	{
-		private readonly WizardPage page = new WizardPage();
+		private readonly WizardPage page = new WizardPage { Name = "CommunicationSettings" };
 		private readonly Label label = new Label { Dock = DockStyle.Fill, Padding = new Padding(16) };
 
 		public CommunicationConfigWizard()

@@ -30,7 +30,13 @@ namespace ObjectTypeWizard.Example
 			}
 			IPCMNavigatorStructureObject nso = LoadObject(args[0]);
 			DialogResult result = Open(nso).ShowDialog();
-			Console.WriteLine("Wizard closed with " + result + "; OrderNumber = " + nso.Dso.GetPropertyValue("OrderNumber"));
+			Console.WriteLine("Wizard closed with " + result);
+			foreach (PropertySpec property in nso.Dso.GetPropertyTable("General").Properties)
+			{
+				object value = nso.Dso.GetPropertyValue(property.Name);
+				Console.WriteLine(property.Name + " = " + (value is string[] ? string.Join(", ", (string[])value) : value));
+			}
+			Console.WriteLine("Verbs run: " + string.Join(", ", ((PCMObjectType)nso.PCMObjectType).PerformedVerbs));
 			return 0;
 		}
 

@@ -86,16 +86,19 @@ namespace DRAVEVIO.PCM.PCMConfigurationWizard
 	}
 
 	/// <summary>
-	/// The host's communication-settings wizard: one plain page naming the target object.
+	/// The host's communication-settings wizard: one plain page naming the target object, which
+	/// enables Back when it is entered.
 	/// </summary>
 	public class CommunicationConfigWizard : IPCMConfigurationWizard
 	{
 		private readonly WizardPage page = new WizardPage { Name = "CommunicationSettings" };
 		private readonly Label label = new Label { Dock = DockStyle.Fill, Padding = new Padding(16) };
+		private IPCMConfigurationWizardControl wizardControl;
 
 		public CommunicationConfigWizard()
 		{
 			page.Controls.Add(label);
+			page.Enter += (sender, e) => wizardControl.EnableBackButton = Status.On;
 		}
 
 		public WizardPage[] GetWizardPages()
@@ -105,6 +108,7 @@ namespace DRAVEVIO.PCM.PCMConfigurationWizard
 
 		public void SetWizardControl(IPCMConfigurationWizardControl wizardControl)
 		{
+			this.wizardControl = wizardControl;
 		}
 
 		public void SetTargetObject(IPCMNavigatorStructureObject nso)

@@ -68,6 +68,7 @@ namespace ObjectTypeWizard.Tests
 			{
 				wizard.Click("Next >");
 				Assert.Equal("CommunicationSettings", wizard.Page);
+				Assert.True(wizard.Button("< Back").Enabled);
 				wizard.Click("Next >");
 				Assert.Equal("OrderNumberSelection", wizard.Page);
 				Assert.False(wizard.Button("Next >").Enabled);

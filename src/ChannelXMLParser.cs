@@ -172,9 +172,11 @@ namespace ObjectTypeWizard
 						// create a new FunctionBlockParameterMappingStructure object
 						structFBPMS = new FunctionBlockParameterMappingStructure();
 			
-						sXPath = "//ChannelMappings/IED[@ID='" + sIED + "']//Version[@ID='" + 
+						// the block at this position among the channel's blocks with a CHECKPARAM, so
+						// blocks that share a CHECKPARAM keep their own names
+						sXPath = "(//ChannelMappings/IED[@ID='" + sIED + "']//Version[@ID='" + 
 							sVersion + "']//Channels/Channel[@ID='" + asChannels[uiLoop] + 
-							"']//FB[@CHECKPARAM='" + asPParameter[iFBCount] + "']";
+							"']//FB[@CHECKPARAM])[" + (iFBCount + 1) + "]";
 							
 						MakeXPathQuery(sXPath, out asPName);
 	

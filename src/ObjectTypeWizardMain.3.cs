@@ -149,7 +149,7 @@ namespace ObjectTypeWizard
         /// </summary>
         private void GetObjectOrderNumberParameters()
         {
-            object p = new Object();
+            object p = null;
 
             if (nso.Dso != null)
                 if (nso.Dso.HasProperty("IEDType"))

@@ -272,7 +272,7 @@ namespace ObjectTypeWizard
 			if (this.PCMDataLocation != "")
 				target = System.IO.Path.Combine(System.IO.Path.Combine(this.PCMDataLocation, "FIConPackImportedCID"), "spazc40x.cid");
 			else
-				target = System.IO.Path.Combine(System.IO.Path.Combine(System.Reflection.Assembly.GetExecutingAssembly().Location, "FIConPackImportedCID"), "spazc40x.cid");
+				target = System.IO.Path.Combine(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "FIConPackImportedCID"), "spazc40x.cid");
                
             string address = "";
             string user = "dravevio";
@@ -369,8 +369,8 @@ namespace ObjectTypeWizard
 					}
 					else
 					{
-						if (!System.IO.Directory.Exists(System.IO.Path.Combine(System.Reflection.Assembly.GetExecutingAssembly().Location, "FIConPackImportedCID")))
-							System.IO.Directory.CreateDirectory(System.IO.Path.Combine(System.Reflection.Assembly.GetExecutingAssembly().Location, "FIConPackImportedCID"));
+						if (!System.IO.Directory.Exists(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "FIConPackImportedCID")))
+							System.IO.Directory.CreateDirectory(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "FIConPackImportedCID"));
 					}
 
 					if (File.Exists(target))
@@ -493,7 +493,7 @@ namespace ObjectTypeWizard
 					if (this.PCMDataLocation != "")
 						smallMimicFile = System.IO.Path.Combine (this.PCMDataLocation, "FIConPackImportedCID");
 					else
-						smallMimicFile = System.IO.Path.Combine (System.Reflection.Assembly.GetExecutingAssembly().Location, "FIConPackImportedCID");
+						smallMimicFile = System.IO.Path.Combine (System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "FIConPackImportedCID");
 
 					if (!System.IO.Directory.Exists(smallMimicFile))
 						System.IO.Directory.CreateDirectory(smallMimicFile);

@@ -384,6 +384,7 @@ namespace ObjectTypeWizard
 				System.Drawing.Image wizardImage = Image.FromFile(System.IO.Path.Combine(ConnectivityPackagePath, sTypeID + ".jpg"));
 				System.Drawing.Size oldSize = this.parentWizard.Picture.Size;
 				this.parentWizard.Picture = wizardImage.GetThumbnailImage(64, 64, null, IntPtr.Zero);
+				wizardImage.Dispose();
 			}
 			catch (FileNotFoundException e)
 			{
@@ -414,6 +415,7 @@ namespace ObjectTypeWizard
 				// The logo is scaled to 64 by 32, not square. A missing logo is reported in a
 				// message box, and the picture is left as it was.
 				this.parentWizard.Picture = wizardImage.GetThumbnailImage(64, 32, null, IntPtr.Zero);
+				wizardImage.Dispose();
 			}
 			catch(FileNotFoundException ex)
 			{
@@ -894,7 +896,7 @@ namespace ObjectTypeWizard
 		/// locFile is empty. The steps follow FTP order: binary type, passive data socket, optional
 		/// REST, then RETR. The data socket is read until the server closes it, and finally the
 		/// completion reply is read on the control connection. The local file is created empty when
-		/// missing and opened without truncation.
+		/// missing, and once RETR is accepted it is cut to the offset that the data is written from.
 		/// </summary>
 		private void FTPDownload( string remFileName, string locFile, bool resume )
 		{
@@ -915,52 +917,60 @@ namespace ObjectTypeWizard
 				st.Close ();
 			}
 			FileStream output = new FileStream ( locF, FileMode.Open );
-			if( this.debug )
-			this.nso.Kernel.Navigator.OutputWindow.AddPane().OutputText( "File stream open" );
-
-			CreateDataSocket ();
-
-			long offset = 0;
-
-			if ( resume )
+			try
 			{
-				// Resume starts at the current local file length. A 1000-byte partial file sends
-				// REST 1000 and, on a 350 reply, seeks to byte 1000 so new data follows it. Any
-				// other reply falls back to offset 0 and writes from the start.
-				offset = output.Length;
+				if( this.debug )
+				this.nso.Kernel.Navigator.OutputWindow.AddPane().OutputText( "File stream open" );
 
-				if ( offset > 0 )
+				CreateDataSocket ();
+
+				long offset = 0;
+
+				if ( resume )
 				{
-					SendFTPCommand ( "REST " + offset );
-					if ( retValue != 350 )
-						//othewise just start over from the begining
-						offset = 0;
+					// Resume starts at the current local file length. A 1000-byte partial file sends
+					// REST 1000 and, on a 350 reply, seeks to byte 1000 so new data follows it. Any
+					// other reply falls back to offset 0 and writes from the start.
+					offset = output.Length;
+
+					if ( offset > 0 )
+					{
+						SendFTPCommand ( "REST " + offset );
+						if ( retValue != 350 )
+							//othewise just start over from the begining
+							offset = 0;
+					}
+
+					if ( offset > 0 )
+					{
+						if( this.debug )
+							this.nso.Kernel.Navigator.OutputWindow.AddPane().OutputText( "seeking to " +  offset );
+						long npos = output.Seek ( offset, SeekOrigin.Begin );
+						if( this.debug )
+						this.nso.Kernel.Navigator.OutputWindow.AddPane().OutputText( "new pos=" + npos );
+					}
 				}
 
-				if ( offset > 0 )
+				SendFTPCommand ( "RETR " +  remFileName );
+				if ( retValue != 150 && retValue != 125 )
+					throw new IOException ( reply.Substring ( 4 ) ) ;
+				output.SetLength ( offset );
+
+				// Receive returns 0 when the server closes the data connection after the last byte,
+				// which ends the loop. The zero-length write before the break writes nothing.
+				while ( true )
 				{
-					if( this.debug )
-						this.nso.Kernel.Navigator.OutputWindow.AddPane().OutputText( "seeking to " +  offset );
-					long npos = output.Seek ( offset, SeekOrigin.Begin );
-					if( this.debug )
-					this.nso.Kernel.Navigator.OutputWindow.AddPane().OutputText( "new pos=" + npos );
+					bytes = cSocket.Receive ( buffer, buffer.Length, 0 );
+					output.Write ( buffer, 0, bytes );
+					if ( bytes <= 0 ) 
+						break;
 				}
+				output.Close ();
 			}
-
-			SendFTPCommand ( "RETR " +  remFileName );
-			if ( retValue != 150 && retValue != 125 )
-				throw new IOException ( reply.Substring ( 4 ) ) ;
-
-			// Receive returns 0 when the server closes the data connection after the last byte,
-			// which ends the loop. The zero-length write before the break writes nothing.
-			while ( true )
+			finally
 			{
-				bytes = cSocket.Receive ( buffer, buffer.Length, 0 );
-				output.Write ( buffer, 0, bytes );
-				if ( bytes <= 0 ) 
-					break;
+				output.Close ();
 			}
-			output.Close ();
 
 			if( this.debug )
 			this.nso.Kernel.Navigator.OutputWindow.AddPane().OutputText( "File stream closed" );
@@ -1042,9 +1052,9 @@ namespace ObjectTypeWizard
 		/// <returns>Reply textual form</returns>
 		private string ReadFTPLine()
 		{
-			// Reads from the control socket into buffer until a read returns fewer bytes than the
-			// buffer holds, unless replies are left over from the last read, then keeps the last line
-			// of the first complete reply. Example: 230-Welcome\r\n230 OK\r\n
+			// Reads from the control socket into buffer until the text read ends with a line feed or the
+			// server closes the connection, unless replies are left over from the last read, then keeps
+			// the last line of the first complete reply. Example: 230-Welcome\r\n230 OK\r\n
 			// splits into 230-Welcome\r, 230 OK\r and an empty tail, so the second-to-last
 			// element, 230 OK\r, is taken. A hyphen instead of a space after the code marks an
 			// unfinished multiline reply, and the method reads again. The returned line keeps its
@@ -1058,8 +1068,8 @@ namespace ObjectTypeWizard
 				bytes = clientSocket.Receive(buffer, buffer.Length, 0);
 				lastMessage += ASCII.GetString ( buffer, 0, bytes );
 
-				// break if we've received less than 1k
-				if(bytes < buffer.Length)
+				// break when the text read ends a line; a reply can arrive in several pieces
+				if(bytes == 0 || lastMessage.EndsWith("\n"))
 				{
 					break;
 				}

@@ -138,9 +138,8 @@ namespace ObjectTypeWizard
 			asDescriptions = new string[sField1IDs.Length];
 			for(int i=0; i < sField1IDs.Length; i++)
 			{
-				// TrimEnd strips any trailing run of the characters 'I' and 'D', not just the
-				// suffix "ID". For example, "AUXID" becomes "AUX", but "GRIDID" becomes "GR".
-				string newPath = "//Descriptions//" + sField.TrimEnd("ID".ToCharArray()) + "[@ID='" + sField1IDs[i] + "']";
+				// The suffix "ID" is cut from the field name: "AUXID" becomes "AUX", "GRIDID" becomes "GRID".
+				string newPath = "//Descriptions//" + (sField.EndsWith("ID") ? sField.Substring(0, sField.Length - 2) : sField) + "[@ID='" + sField1IDs[i] + "']";
 				this.MakeXPathQuery(newPath,out asDescriptions[i]);
 			}
 		}

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 using Crownwood.DotNetMagic.Controls;
@@ -126,7 +128,15 @@ namespace ObjectTypeWizard.Tests
 			timer.Dispose();
 		}
 
-		public object Property(string name)
+		/// <summary>
+		/// Sets one of the wizard's own fields as a host could leave it.
+		/// </summary>
+		public void SetField(string name, object value)
+		{
+			typeof(ObjectTypeWizardMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Form, value);
+		}
+
+				public object Property(string name)
 		{
 			return Nso.Dso.GetPropertyValue(name);
 		}
@@ -149,15 +159,16 @@ namespace ObjectTypeWizard.Tests
 	}
 
 	/// <summary>
-	/// The relay's FTP server for IEC 61850 reads: Debian's pyftpdlib on 127.0.0.1 port 21.
+	/// The relay's FTP server for IEC 61850 reads: Debian's pyftpdlib on 127.0.0.1, by default on
+	/// the wizard's port 21.
 	/// </summary>
 	public class FtpServer : IDisposable
 	{
 		private readonly Process server;
 
-		public FtpServer(string folder, string user, string password)
+		public FtpServer(string folder, string user, string password, int port = 21)
 		{
-			server = Process.Start(new ProcessStartInfo("/usr/bin/python3", "-m pyftpdlib -i 127.0.0.1 -p 21 -u " + user + " -P " + password + " -d \"" + folder + "\"")
+			server = Process.Start(new ProcessStartInfo("/usr/bin/python3", "-m pyftpdlib -i 127.0.0.1 -p " + port + " -u " + user + " -P " + password + " -d \"" + folder + "\"")
 				{ UseShellExecute = false, RedirectStandardError = true });
 			server.ErrorDataReceived += delegate { };
 			server.BeginErrorReadLine();
@@ -165,7 +176,7 @@ namespace ObjectTypeWizard.Tests
 			{
 				try
 				{
-					using (System.Net.Sockets.TcpClient client = new System.Net.Sockets.TcpClient("127.0.0.1", 21))
+					using (System.Net.Sockets.TcpClient client = new System.Net.Sockets.TcpClient("127.0.0.1", port))
 						return;
 				}
 				catch (System.Net.Sockets.SocketException)
@@ -180,6 +191,46 @@ namespace ObjectTypeWizard.Tests
 		{
 			server.Kill();
 			server.WaitForExit();
+		}
+	}
+
+	/// <summary>
+	/// Passes the FTP control connection from port 21 to a server on another port and sends each
+	/// piece of the server's replies in two TCP segments, the first of three bytes.
+	/// </summary>
+	public class SplittingRelay : IDisposable
+	{
+		private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 21);
+
+		public SplittingRelay(int port)
+		{
+			listener.Start();
+			new System.Threading.Thread(() =>
+			{
+				try
+				{
+					using (TcpClient client = listener.AcceptTcpClient())
+					using (TcpClient server = new TcpClient("127.0.0.1", port))
+					{
+						client.NoDelay = true;
+						NetworkStream toClient = client.GetStream(), toServer = server.GetStream();
+						new System.Threading.Thread(() => { try { toClient.CopyTo(toServer); } catch (IOException) { } }) { IsBackground = true }.Start();
+						byte[] buffer = new byte[1024];
+						for (int bytes; (bytes = toServer.Read(buffer, 0, buffer.Length)) > 0; )
+						{
+							toClient.Write(buffer, 0, Math.Min(3, bytes));
+							System.Threading.Thread.Sleep(50);
+							toClient.Write(buffer, Math.Min(3, bytes), bytes - Math.Min(3, bytes));
+						}
+					}
+				}
+				catch (Exception) { }
+			}) { IsBackground = true }.Start();
+		}
+
+		public void Dispose()
+		{
+			listener.Stop();
 		}
 	}
 }

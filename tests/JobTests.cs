@@ -3,6 +3,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using DRAVEVIO.PCM.PCMInterfaces;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -17,14 +18,17 @@ namespace ObjectTypeWizard.Tests
 		private static readonly string[] PartBoxes = { "FeederTerminalTypeTextBox", "SWRevision_TextBox", "FunctionalLevelTextBox", "HWNumberTextBox",
 			"AuxiliarVoltageTextBox", "SensorSupportTextBox", "DisplaySupportTextBox" };
 
+		// Where the wizard keeps read files when the host has no data location.
+		private static readonly string Imported = Path.Combine(Path.GetDirectoryName(typeof(ObjectTypeWizardMain).Assembly.Location), "FIConPackImportedCID");
+
 		private static string[] Parts(Wizard wizard)
 		{
 			return PartBoxes.Select(wizard.Text).ToArray();
 		}
 
-		private static Wizard Offline(string sample = "ref-spa.txt")
+		private static Wizard Offline(string sample = "ref-spa.txt", params string[] lines)
 		{
-			Wizard wizard = new Wizard(sample);
+			Wizard wizard = new Wizard(sample, lines);
 			wizard.Get<RadioButton>("OfflineConfigurationRadio").Checked = true;
 			wizard.Click("Next >");
 			return wizard;
@@ -130,6 +134,15 @@ namespace ObjectTypeWizard.Tests
 				Assert.Equal("B: Release 3.5", wizard.Text("SWRevisionInfoLabel"));
 				Assert.True(wizard.Button("Next >").Enabled);
 			}
+			using (Wizard wizard = new Wizard())
+			{
+				((PCMNavigatorStructureObject)wizard.Nso).Dso = null;
+				wizard.Get<RadioButton>("OfflineConfigurationRadio").Checked = true;
+				wizard.Click("Next >");
+				Assert.Equal("OrderNumberSelection", wizard.Page);
+			}
+			using (Wizard wizard = Offline("ref-spa.txt", "-IEDType="))
+				Assert.Equal("", wizard.Text("FiederTerminalTypeCombo"));
 		}
 
 		[Fact]
@@ -184,6 +197,15 @@ namespace ObjectTypeWizard.Tests
 			}
 			using (Wizard wizard = new Wizard())
 			{
+				wizard.SetField("PCMDataLocation", "");
+				Scanned(wizard);
+				wizard.Click("Next >");
+				wizard.Click("Read configuration");
+				Assert.Equal(Path.Combine(Imported, "mimic.bin"), wizard.Property("MimicFile"));
+				Directory.Delete(Imported, true);
+			}
+			using (Wizard wizard = new Wizard())
+			{
 				File.WriteAllLines(Path.Combine(wizard.Folder, "relay-spa", "parameters.txt"), new[] { "F=REF543", "EIDENT1=B", "1V6=REF543CMBAA1AAB" });
 				Scanned(wizard);
 				wizard.Click("Next >");
@@ -205,20 +227,34 @@ namespace ObjectTypeWizard.Tests
 		[Fact]
 		public void ReadsTheConfigurationOverIec61850ByFtp()
 		{
+			System.Action<Form> login = dialog =>
+			{
+				dialog.Controls.Find("usernameBox", true)[0].Text = "admin";
+				dialog.Controls.Find("passwordBox", true)[0].Text = "secret";
+				((Button)dialog.Controls.Find("OKButton", true)[0]).PerformClick();
+			};
 			using (Wizard wizard = new Wizard("ref-iec61850.txt", "IEDType=REF541"))
 			{
 				Scanned(wizard);
 				wizard.Click("Next >");
 				using (new FtpServer(Path.Combine(wizard.Folder, "relay-iec61850"), "admin", "secret"))
-					wizard.Click("Read configuration", dialog =>
-					{
-						dialog.Controls.Find("usernameBox", true)[0].Text = "admin";
-						dialog.Controls.Find("passwordBox", true)[0].Text = "secret";
-						((Button)dialog.Controls.Find("OKButton", true)[0]).PerformClick();
-					});
+					wizard.Click("Read configuration", login);
 				Assert.Equal(new[] { "Authentication failed: " }, wizard.Boxes);
 				Assert.True(File.Exists(Path.Combine(wizard.Folder, "data", "FIConPackImportedCID", "spazc40x.cid")));
 				Assert.Equal("REF543", wizard.Property("IEDType"));
+				Assert.Equal("Reading the relay configuration is complete.", wizard.Text("MMIFileDownloadResultLabel_3"));
+			}
+			// With no data location the file goes beside the wizard's assembly; replies arrive in pieces.
+			using (Wizard wizard = new Wizard("ref-iec61850.txt"))
+			{
+				wizard.SetField("PCMDataLocation", "");
+				Scanned(wizard);
+				wizard.Click("Next >");
+				using (new FtpServer(Path.Combine(wizard.Folder, "relay-iec61850"), "admin", "secret", 2121))
+				using (new SplittingRelay(2121))
+					wizard.Click("Read configuration", login);
+				Assert.True(File.Exists(Path.Combine(Imported, "spazc40x.cid")));
+				Directory.Delete(Imported, true);
 				Assert.Equal("Reading the relay configuration is complete.", wizard.Text("MMIFileDownloadResultLabel_3"));
 			}
 			using (Wizard wizard = new Wizard("ref-iec61850.txt", "-IP="))

@@ -67,7 +67,7 @@ namespace ObjectTypeWizard.Tests
 			xml.ReadDescriptionsForField("X", "Col", "AUXID", out descriptions);
 			Assert.Equal(new[] { "aux" }, descriptions);
 			xml.ReadDescriptionsForField("X", "Col", "GRIDID", out descriptions);
-			Assert.Equal(new[] { "gr" }, descriptions);
+			Assert.Equal(new[] { "grid" }, descriptions);
 		}
 
 		[Fact]
@@ -82,6 +82,16 @@ namespace ObjectTypeWizard.Tests
 			string[] blocks;
 			map.GetChannelBlockMappings(channels, out blocks);
 			Assert.Equal(new[] { "NOC3Low", "CMBWEAR1", "MEAI1", "MEAO1" }, blocks);
+
+			string file = Path.GetTempFileName();
+			File.WriteAllText(file, "<ChannelMappings><IED ID='X'><Version ID='1'><Channels><Channel ID='30'>"
+				+ "<FB CHECKPARAM='P'>A</FB><FB CHECKPARAM='Q'>B</FB><FB CHECKPARAM='P'>C</FB></Channel></Channels></Version></IED></ChannelMappings>");
+			map = new MMI2ChannelMap();
+			map.ProcessChannelMapFile(file, "X", "1");
+			File.Delete(file);
+			MMIParser.ReadParameters(new string('x', 51) + "030P", out channels);
+			map.GetChannelBlockMappings(channels, out blocks);
+			Assert.Equal(new[] { "A", "C" }, blocks);
 		}
 
 		private class NoCommunicationPages : IPCMConfigurationWizard

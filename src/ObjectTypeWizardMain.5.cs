@@ -965,7 +965,6 @@ namespace ObjectTypeWizard
 					if ( bytes <= 0 ) 
 						break;
 				}
-				output.Close ();
 			}
 			finally
 			{

@@ -276,7 +276,7 @@ namespace ObjectTypeWizard.Tests
 				wizard.Click("Next >");
 				Assert.Equal("Import the CID file or the AR file of the relay.", wizard.Text("ARInfoLabel"));
 				wizard.Click("Import...");
-				Assert.Equal(new[] { "Import Configuration" }, ((DRAVEVIO.PCM.PCMInterfaces.PCMObjectType)wizard.Nso.PCMObjectType).PerformedVerbs);
+				Assert.Equal(new[] { "Import Configuration" }, ((PCMObjectType)wizard.Nso.PCMObjectType).PerformedVerbs);
 				Assert.Equal("REF543AMBAA1AAA", wizard.Property("OrderNumber"));
 				Assert.True(wizard.Button("Next >").Enabled);
 			}

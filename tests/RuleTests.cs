@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using Crownwood.DotNetMagic.Controls;
 using DRAVEVIO.PCM.PCMConfigurationWizard;
 using DRAVEVIO.PCM.PCMInterfaces;
@@ -114,7 +113,7 @@ namespace ObjectTypeWizard.Tests
 		{
 			using (Wizard wizard = new Wizard())
 			{
-				typeof(ObjectTypeWizardMain).GetField("communicationWizard", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(wizard.Form, new NoCommunicationPages());
+				wizard.SetField("communicationWizard", new NoCommunicationPages());
 				wizard.Form.GetWizardPages();
 				wizard.Get<System.Windows.Forms.RadioButton>("OfflineConfigurationRadio").Checked = offline;
 				List<string> pages = new List<string>();

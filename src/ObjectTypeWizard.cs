@@ -17,8 +17,8 @@ namespace ObjectTypeWizard
 		/// </summary>
 		public static void LaunchWizard()
 		{
-			ObjectTypeWizardMain frmHyToISCSDNP = new ObjectTypeWizardMain();
-			frmHyToISCSDNP.ShowDialog();
+			ObjectTypeWizardMain wizard = new ObjectTypeWizardMain();
+			wizard.ShowDialog();
 		}
 	}
 }

@@ -109,8 +109,8 @@ namespace ObjectTypeWizard
 
         private void SWRevisionCombo_SelectedIndexChanged(object sender, EventArgs e)
         {
-            orderNumber.SoftwareReversion = ((ComboBox)sender).SelectedIndex;
-            SWRevision_TextBox.Text = orderNumber.GetSoftawareRevision();
+            orderNumber.SoftwareRevision = ((ComboBox)sender).SelectedIndex;
+            SWRevision_TextBox.Text = orderNumber.GetSoftwareRevision();
             SWRevisionInfoLabel.Text = asSWRevisionDescriptions[((ComboBox)sender).SelectedIndex];
             CheckFieldValidity(OrderNumber.FieldType.SWRevision, SWRevisionCombo.Text);
         }

@@ -960,7 +960,7 @@ namespace ObjectTypeWizard
 				// which ends the loop. The zero-length write before the break writes nothing.
 				while ( true )
 				{
-					bytes = cSocket.Receive ( buffer, buffer.Length, 0 );
+					bytes = dataSocket.Receive ( buffer, buffer.Length, 0 );
 					output.Write ( buffer, 0, bytes );
 					if ( bytes <= 0 ) 
 						break;
@@ -974,10 +974,10 @@ namespace ObjectTypeWizard
 			if( this.debug )
 			this.nso.Kernel.Navigator.OutputWindow.AddPane().OutputText( "File stream closed" );
 
-			if ( cSocket.Connected )
+			if ( dataSocket.Connected )
 			{
-				cSocket.Close ();
-				cSocket = null;
+				dataSocket.Close ();
+				dataSocket = null;
 				if( this.debug )
 				this.nso.Kernel.Navigator.OutputWindow.AddPane().OutputText( "Data socket closed" );
 			}
@@ -1030,10 +1030,10 @@ namespace ObjectTypeWizard
 		{
 			pendingReplies = "";
 			// close network stream
-			if ( cSocket != null )
+			if ( dataSocket != null )
 			{
-				cSocket.Close();
-				cSocket = null;
+				dataSocket.Close();
+				dataSocket = null;
 			}
 
 			// close control connection
@@ -1174,12 +1174,12 @@ namespace ObjectTypeWizard
 
 			int port = (parts[4] << 8) + parts[5];
 
-			cSocket = new Socket ( AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp );
+			dataSocket = new Socket ( AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp );
 			IPEndPoint ep = new IPEndPoint ( IPAddress.Parse( ipAddress ), port );
 
 			try
 			{
-				cSocket.Connect ( ep );
+				dataSocket.Connect ( ep );
 				if( this.debug )
 				this.nso.Kernel.Navigator.OutputWindow.AddPane().OutputText( "Data Socket connected" );
 			}
@@ -1251,9 +1251,9 @@ namespace ObjectTypeWizard
 		/// </summary>
 		public void ProcessChannelMapFile(string filePath, string sIED, string sVersion)
 		{
-			ChannelXMLParser xmldoc = new ChannelXMLParser();
-			xmldoc.ProcessXML(filePath);
-			xmldoc.ReadChannelMappings(sIED, sVersion, ref ht);
+			ChannelXMLParser channelXMLParser = new ChannelXMLParser();
+			channelXMLParser.ProcessXML(filePath);
+			channelXMLParser.ReadChannelMappings(sIED, sVersion, ref ht);
 		}
 		
 		/// <summary>
@@ -1311,19 +1311,19 @@ namespace ObjectTypeWizard
 		static public void ReadParameters(string mmiFile, out ChannelParameterMappingStructure[] channelMappings)
 		{
 			string uploadData = mmiFile.Substring(0,50);
-			string strREC = mmiFile.Substring(51,mmiFile.Length-51);
-            string[] channels = strREC.Split('F');
+			string channelRecords = mmiFile.Substring(51,mmiFile.Length-51);
+            string[] channels = channelRecords.Split('F');
             ChannelParameterMappingStructure curChPm = null;
 			ArrayList cpms = new ArrayList();
 			ushort ch;
-			foreach(string chBuild in channels)
+			foreach(string channelRecord in channels)
 			{
-				ch = Convert.ToUInt16(chBuild.Substring(0,3));
+				ch = Convert.ToUInt16(channelRecord.Substring(0,3));
 				if(ch > 28)
 				{
 					curChPm = new ChannelParameterMappingStructure();
 					curChPm.ChannelNumber = ch;
-					curChPm.IdentificationParameters = chBuild.Substring(3,chBuild.Length-3);
+					curChPm.IdentificationParameters = channelRecord.Substring(3,channelRecord.Length-3);
 					cpms.Add(curChPm);
 				}
 			}

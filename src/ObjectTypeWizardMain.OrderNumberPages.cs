@@ -66,8 +66,8 @@ namespace ObjectTypeWizard
 						this.FiederTerminalTypeCombo.Text = orderNumber.GetIEDType();
 						break;
 					case OrderNumber.FieldType.SWRevision:
-						this.SWRevisionCombo.Text = orderNumber.GetSoftawareRevision();
-						this.SWRevisionInfoLabel.Text = (string)asSWRevisionDescriptions[orderNumber.SoftwareReversion];
+						this.SWRevisionCombo.Text = orderNumber.GetSoftwareRevision();
+						this.SWRevisionInfoLabel.Text = (string)asSWRevisionDescriptions[orderNumber.SoftwareRevision];
 						break;
 					case OrderNumber.FieldType.FunctionalLvl:
 						this.FunctionalLevelFunCombo.Text = orderNumber.GetFunctionalityLevel();

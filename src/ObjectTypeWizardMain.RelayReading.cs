@@ -112,8 +112,8 @@ namespace ObjectTypeWizard
 
 			if (asIEDIdentificationParameters.Length > 0)
 			{
-                PCMParameterDescription[] param_wrep = new PCMParameterDescription[1];
-                param_wrep[0] = new PCMParameterDescription(asIEDIdentificationParameters[0]);
+                PCMParameterDescription[] identificationParameter = new PCMParameterDescription[1];
+                identificationParameter[0] = new PCMParameterDescription(asIEDIdentificationParameters[0]);
                 mre.Reset();
 
                 communicationWrapper.RetryCount = 10;
@@ -124,7 +124,7 @@ namespace ObjectTypeWizard
                     communicationWrapper.RetryCount = 9; // to avoid conflict with the cs settings timeout
                     communicationWrapper.RetryDelay = 10000; // to avoid conflict with the cs settings timeout
                 }
-                communicationWrapper.StartParameterReadJob(param_wrep, ParameterJobControl.ReturnWhenFailed);
+                communicationWrapper.StartParameterReadJob(identificationParameter, ParameterJobControl.ReturnWhenFailed);
                 res = false;
 
                 if (isvlDialup)
@@ -332,28 +332,28 @@ namespace ObjectTypeWizard
 				catch(Exception authFailed)
 				{
 					bool success = true;
-					PasswordDialog pD = new PasswordDialog();
-					pD.StartPosition = FormStartPosition.CenterParent;
+					PasswordDialog passwordDialog = new PasswordDialog();
+					passwordDialog.StartPosition = FormStartPosition.CenterParent;
 						
 					while(success)
 					{
 						success = false;
-						pD.ShowDialog();
-						if (pD.DialogResult == DialogResult.OK)
+						passwordDialog.ShowDialog();
+						if (passwordDialog.DialogResult == DialogResult.OK)
 						{
 							try
 							{
-								FTPAuthentication(pD.GetUserName(), pD.GetPassword());
+								FTPAuthentication(passwordDialog.GetUserName(), passwordDialog.GetPassword());
 							}
 							catch
 							{
-                                System.Windows.Forms.MessageBox.Show(pD, resourceManager.GetString("loginFailed") +"\n" + authFailed.Message, resourceManager.GetString("readConf"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                System.Windows.Forms.MessageBox.Show(passwordDialog, resourceManager.GetString("loginFailed") +"\n" + authFailed.Message, resourceManager.GetString("readConf"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
 								success = true;
 							}
 						}
 						else
 						{
-                            System.Windows.Forms.MessageBox.Show(pD, resourceManager.GetString("loginFailed") + "\n" + authFailed.Message, resourceManager.GetString("readConf"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            System.Windows.Forms.MessageBox.Show(passwordDialog, resourceManager.GetString("loginFailed") + "\n" + authFailed.Message, resourceManager.GetString("readConf"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
 							Cleanup();
 							return;
 						}
@@ -631,14 +631,14 @@ namespace ObjectTypeWizard
 
 							try
 							{
-								string [] fbtRe;
-								ChannelParameterMappingStructure[] skf;
+								string [] functionBlocks;
+								ChannelParameterMappingStructure[] channelMappings;
 
 								ASCIIEncoding encoding = new ASCIIEncoding();
 								String readBuf = new string(encoding.GetChars(fileJobDesc.Bytes));
 
-								MMIParser.ReadParameters(readBuf, out skf);
-								channelMap.GetChannelBlockMappings(skf, out fbtRe);
+								MMIParser.ReadParameters(readBuf, out channelMappings);
+								channelMap.GetChannelBlockMappings(channelMappings, out functionBlocks);
 								
 								Type type = null;
 
@@ -650,7 +650,7 @@ namespace ObjectTypeWizard
 
 										if (type != null)
 										{
-	                                        type.InvokeMember("ImportConfigurationFromWizard", System.Reflection.BindingFlags.InvokeMethod, null, nso.PCMObjectType, new object[] { nso, fbtRe,smallMimicFile });
+	                                        type.InvokeMember("ImportConfigurationFromWizard", System.Reflection.BindingFlags.InvokeMethod, null, nso.PCMObjectType, new object[] { nso, functionBlocks,smallMimicFile });
 										}
 									}
 								}

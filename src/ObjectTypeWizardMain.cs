@@ -193,7 +193,7 @@ namespace ObjectTypeWizard
 		private int remotePort = 21;
 		private int bytes;
 		private Socket clientSocket = null;
-		private Socket cSocket = null;
+		private Socket dataSocket = null;
 		private int retValue;
 		private bool debug = false;
 		private string reply = "";

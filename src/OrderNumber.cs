@@ -67,7 +67,7 @@ namespace ObjectTypeWizard
 		/// nothing checks them against list size, so a negative or too-large index makes the Get
 		/// methods and parse throw ArgumentOutOfRangeException.
 		/// </summary>
-		private int softwareReversion;
+		private int softwareRevision;
 		private int functionalityLevel;
 		private int hardwareNumber;
 		private int auxilaryVoltageRange;
@@ -81,7 +81,7 @@ namespace ObjectTypeWizard
 		public OrderNumber()
 		{
 			this.orderNumber = "";
-			this.softwareReversion = 0;
+			this.softwareRevision = 0;
 			this.functionalityLevel = 0;
 			this.auxilaryVoltageRange = 0;
 			this.sensorSupport = 0;
@@ -100,7 +100,7 @@ namespace ObjectTypeWizard
 			out string[] asFunctionalLevelFuns, out string[] asDisplaysSupports,
 			out string[] asSensorSupports )
 		{
-			softwareReversion = 0;
+			softwareRevision = 0;
 			functionalityLevel = 0;
 			hardwareNumber = 0;
 			auxilaryVoltageRange = 0;
@@ -165,15 +165,15 @@ namespace ObjectTypeWizard
 		/// Software revision getter method
 		/// <returns>Software revision</returns>
 		/// </summary>
-		public int SoftwareReversion
+		public int SoftwareRevision
 		{
 			get
 			{
-				return this.softwareReversion;
+				return this.softwareRevision;
 			}
 			set
 			{
-				this.softwareReversion = value;
+				this.softwareRevision = value;
 			}
 		}
 
@@ -181,11 +181,11 @@ namespace ObjectTypeWizard
 		/// Get selected software revision
 		/// </summary>
 		/// <returns>Returns the selected software revision</returns>
-		public string GetSoftawareRevision()
+		public string GetSoftwareRevision()
 		{
 			// All the single-part getters work like this: they index the list with the current
 			// selection, and an index outside 0..Count-1 throws.
-			return asSWRevisions[softwareReversion].ToString();
+			return asSWRevisions[softwareRevision].ToString();
 		}
 
 		/// <summary>
@@ -485,7 +485,7 @@ namespace ObjectTypeWizard
 			orderNumber = orderNumber + iedTypeId;
 			// The parts are joined with no separators. When entries have the lengths
 			// GetComboSelectFromString reads, the code is 6+1+1+3+1+1+1 = 14 chars.
-			orderNumber = orderNumber + asSWRevisions[softwareReversion];
+			orderNumber = orderNumber + asSWRevisions[softwareRevision];
 			orderNumber = orderNumber + asFunctionalLevelFuns[functionalityLevel];
 			orderNumber = orderNumber + asHWNumbers[HardwareNumber];
 			orderNumber = orderNumber + asAuxiliarVoltageRanges[auxilaryVoltageRange];

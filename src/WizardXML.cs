@@ -110,12 +110,12 @@ namespace ObjectTypeWizard
 			// then looked up as //Descriptions//Col[@ID=...].
 			string xpathString = "//IED[@ID='" + sIED + "']//" + sColumnID + "/" + sColumnID + "ID";
 		
-			string [] sxslIDs;
-			this.MakeXPathQuery(xpathString, out sxslIDs);
-			asDescriptions = new string[sxslIDs.Length];
-			for(int i=0; i < sxslIDs.Length; i++)
+			string [] columnIDs;
+			this.MakeXPathQuery(xpathString, out columnIDs);
+			asDescriptions = new string[columnIDs.Length];
+			for(int i=0; i < columnIDs.Length; i++)
 			{
-				string newPath = "//Descriptions//" + sColumnID + "[@ID='" + sxslIDs[i] + "']";
+				string newPath = "//Descriptions//" + sColumnID + "[@ID='" + columnIDs[i] + "']";
 				// An ID with no description gets an empty string, so the result stays aligned by
 				// index with the IDs.
 				this.MakeXPathQuery(newPath,out asDescriptions[i]);
@@ -133,13 +133,13 @@ namespace ObjectTypeWizard
 		{
 			string xpathString = "//IED[@ID='" + sIED + "']//" + sColumnID + "/" + sField;
 
-			string [] sField1IDs;
-			this.MakeXPathQuery(xpathString, out sField1IDs);
-			asDescriptions = new string[sField1IDs.Length];
-			for(int i=0; i < sField1IDs.Length; i++)
+			string [] fieldIDs;
+			this.MakeXPathQuery(xpathString, out fieldIDs);
+			asDescriptions = new string[fieldIDs.Length];
+			for(int i=0; i < fieldIDs.Length; i++)
 			{
 				// The suffix "ID" is cut from the field name: "AUXID" becomes "AUX", "GRIDID" becomes "GRID".
-				string newPath = "//Descriptions//" + (sField.EndsWith("ID") ? sField.Substring(0, sField.Length - 2) : sField) + "[@ID='" + sField1IDs[i] + "']";
+				string newPath = "//Descriptions//" + (sField.EndsWith("ID") ? sField.Substring(0, sField.Length - 2) : sField) + "[@ID='" + fieldIDs[i] + "']";
 				this.MakeXPathQuery(newPath,out asDescriptions[i]);
 			}
 		}

@@ -26,7 +26,7 @@ namespace ObjectTypeWizard.Tests
 		{
 			OrderNumber number = REFOrderNumber();
 			number.IEDType = 1;
-			number.SoftwareReversion = 1;
+			number.SoftwareRevision = 1;
 			number.FunctionalityLevel = 1;
 			number.HardwareNumber = 1;
 			number.AuxilaryVoltageRange = 1;

@@ -45,7 +45,7 @@ namespace ObjectTypeWizard
 			{
 				m_XMLDoc.Load(xmlPath);
 			}
-			catch (XmlException exception)
+			catch (XmlException)
 			{
 				// do not throw the user friendly exception here
 				// go on

@@ -34,7 +34,7 @@ namespace ObjectTypeWizard
         {
             this.nso = nso;
             PCMDataLocation = nso.Kernel.PCMDataLocation;
-            communicationWizard.SetTargetObject((DRAVEVIO.PCM.PCMInterfaces.IPCMNavigatorStructureObject)nso);
+            communicationWizard.SetTargetObject(nso);
             
             if (nso.Caption != null)
                 parentWizard.Title = nso.Caption + " " + resourceManager.GetString("wizard");
@@ -171,7 +171,7 @@ namespace ObjectTypeWizard
             string sDisplaySupportCombo = DisplaySupportCombo.Text;
             string sSensorSupportCombo = SensorSupportCombo.Text;
 
-            string invalidText = (resourceManager.GetString("invalid"));
+            string invalidText = resourceManager.GetString("invalid");
             if (sSWRevisionOfTextBox == invalidText)
                 sSWRevisionOfTextBox = SWRevision_TextBox.Text;
 
@@ -255,7 +255,7 @@ namespace ObjectTypeWizard
             FeederTerminalTypeTextBox.Text = sIED;
 
             SetWizardRelayImage();
-            ValidOrderNumberFields[0] = true;
+            ValidOrderNumberFields[(int)OrderNumber.FieldType.IED] = true;
             CheckFieldValidity(OrderNumber.FieldType.IED, FeederTerminalTypeTextBox.Text);
         }
 

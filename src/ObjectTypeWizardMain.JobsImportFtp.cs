@@ -254,7 +254,6 @@ namespace ObjectTypeWizard
 
 			for( int i = 0 ; i < verbs.Count ; i++ )
 			{
-				string text = verbs[i].Text;
 				if( verbs[i].Text.StartsWith("Import") ) verbs[i].PerformClick( nso );
 
 			}
@@ -283,8 +282,7 @@ namespace ObjectTypeWizard
 			// length gets an error box.
 			this.ClearOrderNumberTextFields();
 
-			IDataObject data;
-			data = Clipboard.GetDataObject( );
+			IDataObject data = Clipboard.GetDataObject( );
 			string sTempText = "";
 
 			if( data.GetDataPresent( DataFormats.StringFormat) )
@@ -386,7 +384,7 @@ namespace ObjectTypeWizard
 				this.parentWizard.Picture = wizardImage.GetThumbnailImage(64, 64, null, IntPtr.Zero);
 				wizardImage.Dispose();
 			}
-			catch (FileNotFoundException e)
+			catch (FileNotFoundException)
 			{
 				// Only a missing image file falls back to the logo; other load errors propagate to
 				// the caller.
@@ -398,11 +396,10 @@ namespace ObjectTypeWizard
 		{
 			string pattern = System.IO.Path.DirectorySeparatorChar.ToString();
 			char[] split = pattern.ToCharArray();
-			string[] splitpath = null;
 
 			// Splitting on the directory separator and rejoining all but the last two segments walks
 			// two levels up: C:\A\B\C gives C:\A, and the fixed logo path below is appended to that.
-			splitpath = ConnectivityPackagePath.Split(split);
+			string[] splitpath = ConnectivityPackagePath.Split(split);
 			string path = "" ;
 			if(splitpath.Length > 0)
 				path = String.Join(pattern, splitpath, 0, splitpath.Length - 2);
@@ -510,7 +507,6 @@ namespace ObjectTypeWizard
 					object oUpdate = null;
 					object oDontImportUnknownEnum = null;
 					object oTechKeyDesignationUseSCLNames = null;
-					object oImportOptions = null;
 					object oSclHandler = null;
 
 					// Everything from here to the options object is resolved by name at run time.
@@ -539,7 +535,6 @@ namespace ObjectTypeWizard
 					importOptions[5] = true;
 					options = commSCLHandlerCommonAssembly.CreateInstance( "DRAVEVIO.PCM.SCLHandlerCommon.SCLImportOptions", true, BindingFlags.Default, null, importOptions, null, null );
 					
-					oImportOptions = (object) options;
 					oSclHandler = this.nso.Kernel.GetToolDescriptorInstance("SCLHandler");
 
 					if( oSclHandler == null ) 
@@ -554,7 +549,7 @@ namespace ObjectTypeWizard
 					try
 					{
 						System.IO.Directory.SetCurrentDirectory ( AppDomain.CurrentDomain.BaseDirectory );
-						oSclHandler.GetType().InvokeMember( "ImportSCL", System.Reflection.BindingFlags.InvokeMethod, null, oSclHandler, new object[] { this.nso, sclFileName, oImportOptions } );
+						oSclHandler.GetType().InvokeMember( "ImportSCL", System.Reflection.BindingFlags.InvokeMethod, null, oSclHandler, new object[] { this.nso, sclFileName, options } );
 					}
 					catch 
 					{
@@ -603,8 +598,7 @@ namespace ObjectTypeWizard
 			{
 				if(this.nso.Dso.HasProperty("SCLIedType"))
 				{
-					object dsoProp = null;
-					dsoProp = this.nso.Dso.GetPropertyValue("SCLIedType");
+					object dsoProp = this.nso.Dso.GetPropertyValue("SCLIedType");
 					try
 					{
 					this.nso.Dso.SetPropertyValue("IEDType", dsoProp);
@@ -777,10 +771,7 @@ namespace ObjectTypeWizard
 		/// </summary>
 		private bool IsParentVLDialup(IPCMNavigatorStructureObject selectedNso)
 		{
-
-			bool bdialup=false;
-			return bdialup;
-
+			return false;
 		}
 
 		#endregion
@@ -829,7 +820,7 @@ namespace ObjectTypeWizard
 			{
 				clientSocket.Connect ( ep ) ;
 			}
-			catch ( Exception e )
+			catch ( Exception )
 			{
 				throw new IOException ( "Couldn't connect to remote server" ) ;
 			}
@@ -901,9 +892,7 @@ namespace ObjectTypeWizard
 		private void FTPDownload( string remFileName, string locFile, bool resume )
 		{
 
-			string locF = String.Empty;
-			
-			locF = locFile;
+			string locF = locFile;
 
 			// Set transfer type to image
 			SetBinaryMode ( true );
@@ -1063,7 +1052,7 @@ namespace ObjectTypeWizard
 			if(lastMessage.Length == 0)
 			while(true)
 			{
-				// read 1024 bytes off the control connection
+				// read a block off the control connection
 				bytes = clientSocket.Receive(buffer, buffer.Length, 0);
 				lastMessage += ASCII.GetString ( buffer, 0, bytes );
 
@@ -1163,7 +1152,7 @@ namespace ObjectTypeWizard
 						parts[partCount++] = int.Parse(buf);
 						buf = "";
 					}
-					catch (Exception ex)
+					catch (Exception)
 					{
 						throw new IOException("Malformed PASV reply: " + reply);
 					}
@@ -1183,7 +1172,7 @@ namespace ObjectTypeWizard
 				if( this.debug )
 				this.nso.Kernel.Navigator.OutputWindow.AddPane().OutputText( "Data Socket connected" );
 			}
-			catch ( Exception e )
+			catch ( Exception )
 			{
 				throw new IOException ( "Can't connect to remote server" ) ;
 			}
@@ -1269,7 +1258,6 @@ namespace ObjectTypeWizard
 			FunctionBlockParameterMappingStructure[] currentFBPM = null;
 			foreach(ChannelParameterMappingStructure channelParameterMapping in mmiChannelMappings)
 			{
-				currentFBPM = null;
 				currentFBPM = (FunctionBlockParameterMappingStructure[])ht[channelParameterMapping.ChannelNumber];
 				if(currentFBPM != null)
 				{
@@ -1302,7 +1290,7 @@ namespace ObjectTypeWizard
 		{
 		}
 		/// <summary>
-		/// Skips the first 51 characters (uploadData holds the first 50), splits the rest on F, and
+		/// Skips the first 51 characters, splits the rest on F, and
 		/// reads each piece's first three characters as a decimal channel number. Channels above 28
 		/// are kept, with the remaining characters as their identification text. Example: 030AB12
 		/// gives channel 30 with AB12, while 012XY is dropped. A piece shorter than three
@@ -1310,7 +1298,6 @@ namespace ObjectTypeWizard
 		/// </summary>
 		static public void ReadParameters(string mmiFile, out ChannelParameterMappingStructure[] channelMappings)
 		{
-			string uploadData = mmiFile.Substring(0,50);
 			string channelRecords = mmiFile.Substring(51,mmiFile.Length-51);
             string[] channels = channelRecords.Split('F');
             ChannelParameterMappingStructure curChPm = null;

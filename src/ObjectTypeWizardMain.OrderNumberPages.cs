@@ -67,27 +67,27 @@ namespace ObjectTypeWizard
 						break;
 					case OrderNumber.FieldType.SWRevision:
 						this.SWRevisionCombo.Text = orderNumber.GetSoftwareRevision();
-						this.SWRevisionInfoLabel.Text = (string)asSWRevisionDescriptions[orderNumber.SoftwareRevision];
+						this.SWRevisionInfoLabel.Text = asSWRevisionDescriptions[orderNumber.SoftwareRevision];
 						break;
 					case OrderNumber.FieldType.FunctionalLvl:
 						this.FunctionalLevelFunCombo.Text = orderNumber.GetFunctionalityLevel();
-						this.FunctionalityLevelInfoLabel.Text = (string)asFunctionalLevelFunDescriptions[orderNumber.FunctionalityLevel];
+						this.FunctionalityLevelInfoLabel.Text = asFunctionalLevelFunDescriptions[orderNumber.FunctionalityLevel];
 						break;
 					case OrderNumber.FieldType.HWnumber:
 						this.HWNumberCombo.Text = orderNumber.GetHWNumber();
-						this.HWNumberInfoLabel.Text = (string)asHWNumberDescriptions[orderNumber.HardwareNumber];
+						this.HWNumberInfoLabel.Text = asHWNumberDescriptions[orderNumber.HardwareNumber];
 						break;
 					case OrderNumber.FieldType.AuxiliarVoltage:
 						this.AuxiliarVoltageRangeCombo.Text = orderNumber.GetAuxiliarVoltage();
-						this.AuxiliaryVoltageInfoLabel.Text = remove_tabs((string)asAuxiliarVoltageRangeDescriptions[orderNumber.AuxilaryVoltageRange]);
+						this.AuxiliaryVoltageInfoLabel.Text = remove_tabs(asAuxiliarVoltageRangeDescriptions[orderNumber.AuxilaryVoltageRange]);
 						break;
 					case OrderNumber.FieldType.SensorSupport:
 						this.SensorSupportCombo.Text = orderNumber.GetSensorSupport();
-						this.SensorSupportInfoLabel.Text = (string)asSensorSupportDescriptions[orderNumber.SensorSupport];
+						this.SensorSupportInfoLabel.Text = asSensorSupportDescriptions[orderNumber.SensorSupport];
 						break;
 					case OrderNumber.FieldType.DisplaySupport:
 						this.DisplaySupportCombo.Text = orderNumber.GetDisplaySupport();
-						this.DisplaySupportInfoLabel.Text = (string)asDisplaySupportDescriptions[orderNumber.DisplaySupport];
+						this.DisplaySupportInfoLabel.Text = asDisplaySupportDescriptions[orderNumber.DisplaySupport];
 						break;
 				}
 				ret = true;
@@ -322,9 +322,7 @@ namespace ObjectTypeWizard
 
 			string target = Path.DirectorySeparatorChar.ToString();
 			char[] anArray = target.ToCharArray();
-			string[] st = null;
-
-			st = this.ConnectivityPackagePath.Split(anArray);
+			string[] st = this.ConnectivityPackagePath.Split(anArray);
 			if (st.Length > 0)
 				ConPackRootPath = string.Join(target, st, 0, st.Length - 2);
 
@@ -502,8 +500,6 @@ namespace ObjectTypeWizard
 
 				string[] sarRevisions;
 				bool revFound = false;
-				string[] rep = new string[0];
-				sarRevisions = rep;
 
 				wizardXML.ReadValues(s.Substring(0, 6) + "R", "HWNumber", out sarRevisions);
 

@@ -22,7 +22,7 @@ namespace ObjectTypeWizard
 		private void ReadIEDIdentificationParameters()
 		{
 			communicationWrapper	= new PCMCommunicationWrapper();
-            communicationWrapper.BeginSession((IPCMNavigatorStructureObject)nso, "127.0.0.1", "ObjectTypeWizard", "xx");
+            communicationWrapper.BeginSession(nso, "127.0.0.1", "ObjectTypeWizard", "xx");
             communicationWrapper.PCMParameterJobReadyEventHandler = new PCMParameterJobReadyEvent(ParameterJobReadyEvent);
             communicationWrapper.PCMParameterJobStatusEventHandler = new PCMParameterJobStatusEvent(ParameterStatusEvent);
 
@@ -75,8 +75,7 @@ namespace ObjectTypeWizard
 
 						try
 						{
-							string existVal = jobDesc[0].Value.ToString().Trim();
-							this.sIED = existVal;
+							this.sIED = jobDesc[0].Value.ToString().Trim();
 
                             ClearOrderNumberCompoSelections();
                             ClearOrderNumberTextFields();
@@ -125,7 +124,6 @@ namespace ObjectTypeWizard
                     communicationWrapper.RetryDelay = 10000; // to avoid conflict with the cs settings timeout
                 }
                 communicationWrapper.StartParameterReadJob(identificationParameter, ParameterJobControl.ReturnWhenFailed);
-                res = false;
 
                 if (isvlDialup)
                     res = mre.WaitOne(90000, false);
@@ -196,8 +194,6 @@ namespace ObjectTypeWizard
                     communicationWrapper.RetryDelay = 10000; // to avoid conflict with the cs settings timeout
                 }
                 communicationWrapper.StartParameterReadJob(param, ParameterJobControl.ReturnWhenFailed);
-                
-                res = false;
 
                 if (isvlDialup)
                     res = mre.WaitOne(90000, false);
@@ -262,7 +258,6 @@ namespace ObjectTypeWizard
 				communicationWrapper.EndSession();
 			}
 		}
-		//Packetizer
 
 		private void ReadMMIFileFromIED()
 		{
@@ -481,7 +476,7 @@ namespace ObjectTypeWizard
 
 				communicationWrapper	= new PCMCommunicationWrapper();
 
-                communicationWrapper.BeginSession((IPCMNavigatorStructureObject)nso, "127.0.0.1", "ObjectTypeWizard", "xx");
+                communicationWrapper.BeginSession(nso, "127.0.0.1", "ObjectTypeWizard", "xx");
                 communicationWrapper.PCMFileJobReadyEventHandler = new PCMFileJobReadyEvent(MIMICFileJobReadyEvent);
                 communicationWrapper.PCMFileJobStatusEventHandler = new PCMFileJobStatusEvent(MIMICFileStatusEvent);
 
@@ -546,7 +541,7 @@ namespace ObjectTypeWizard
 						}
 						catch(Exception exc)
 						{
-							PCMToolException ex= new PCMToolException(exc);
+							new PCMToolException(exc);
 							smallMimicFile = "";
 							this.MMIFileDownloadResultLabel.Text = resourceManager.GetString("mimicscanCompleteError");
 							this.MMIFileDownloadResultLabel_ok.Text = "";
@@ -603,8 +598,6 @@ namespace ObjectTypeWizard
 				communicationWrapper.PCMFileJobStatusEventHandler = new PCMFileJobStatusEvent(this.FileStatusEvent);
 
 				communicationWrapper.StartFileReadJob(file, 0);
-				successful = false;
-
 				successful = mre.WaitOne();
 
 				communicationWrapper.RetryCount = 1;
@@ -656,7 +649,7 @@ namespace ObjectTypeWizard
 								}
 								catch(Exception exc)
 								{
-									PCMToolException ex= new PCMToolException(exc);
+									new PCMToolException(exc);
 									this.MMIFileDownloadResultLabel.Text = resourceManager.GetString("scanCompleteError");
 									this.MMIFileDownloadResultLabel_ok.Text = "";
 									this.MMIFileDownloadResultLabel_ok.Update();
@@ -732,6 +725,5 @@ namespace ObjectTypeWizard
 			fileJobDesc = description;
 			mre.Set();
 		}
-		//Packetizer
 	}
 }

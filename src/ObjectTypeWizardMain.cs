@@ -6,7 +6,6 @@ using System.Threading;
 using System.Reflection;
 using Crownwood.DotNetMagic.Controls;
 using Crownwood.DotNetMagic.Forms;
-using Crownwood.DotNetMagic.Controls;
 using DRAVEVIO.PCM.PCMInterfaces;
 using DRAVEVIO.PCM.PCMInterfaces.Communication;
 using DRAVEVIO.PCM.PCMConfigurationWizard;
@@ -159,13 +158,12 @@ namespace ObjectTypeWizard
 		/// </summary>
 		public ObjectTypeWizardMain()
 		{
-			string tmpStr = "";
-			tmpStr = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetCallingAssembly().Location);
+			string tmpStr = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetCallingAssembly().Location);
 			if (String.Compare((Directory.GetParent(tmpStr)).Name, "PCMFrame", true) == 0)
 				tmpStr = Directory.GetParent(tmpStr).Parent.FullName;
 			ConnectivityPackagePath = tmpStr;
-			timeOut = (string)resourceManager.GetString("timeout");
-			communicationFailed = (string)resourceManager.GetString("communicationFailed");
+			timeOut = resourceManager.GetString("timeout");
+			communicationFailed = resourceManager.GetString("communicationFailed");
 			BackIndex = new Stack();
 
 			this.orderNumber = new OrderNumber();

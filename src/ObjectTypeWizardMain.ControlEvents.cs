@@ -164,7 +164,7 @@ namespace ObjectTypeWizard
             orderNumber.IEDType = ((ComboBox)sender).SelectedIndex;
             sIED = FiederTerminalTypeCombo.Text;
   
-            string sSWRevisionOfTextBox = SWRevisionCombo.Text;
+            string sSWRevisionCombo = SWRevisionCombo.Text;
             string sFunctionalLevelFunCombo = FunctionalLevelFunCombo.Text;
             string sHWNumberCombo = HWNumberCombo.Text;
             string sAuxiliarVoltageRangeCombo = AuxiliarVoltageRangeCombo.Text;
@@ -172,8 +172,8 @@ namespace ObjectTypeWizard
             string sSensorSupportCombo = SensorSupportCombo.Text;
 
             string invalidText = resourceManager.GetString("invalid");
-            if (sSWRevisionOfTextBox == invalidText)
-                sSWRevisionOfTextBox = SWRevision_TextBox.Text;
+            if (sSWRevisionCombo == invalidText)
+                sSWRevisionCombo = SWRevision_TextBox.Text;
 
             if (sFunctionalLevelFunCombo == invalidText)
                 sFunctionalLevelFunCombo = FunctionalLevelTextBox.Text;
@@ -212,7 +212,7 @@ namespace ObjectTypeWizard
 
             try
             {
-                SWRevision_TextBox.Text = sSWRevisionOfTextBox;
+                SWRevision_TextBox.Text = sSWRevisionCombo;
             }
             catch
             {
